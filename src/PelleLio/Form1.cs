@@ -59,52 +59,51 @@ namespace PelleLio
             ResultBox.AppendText( "Writing and unpacking required files into C:\\Sidexis.");
 
             ////Determining existing/modified files so they don't get overwritten
-            string SIDIINPath = @"C:\Sidexis\Sidexis.exe";
-            string SIDIINSLIDAPath = @"C:\Sidexis\SidexisProxy.ini";
-            string SiFiledbPath = @"C:\Sidexis\Sifiledb.ini";
-
             string dirName = @"C:\Sidexis";
+            string SIDIINPath = Path.Combine(dirName, "Sidexis.exe");
+            string SIDIINSLIDAPath = Path.Combine(dirName, "SidexisProxy.ini");
+            string SiFiledbPath = Path.Combine(dirName, "Sifiledb.ini");
 
             if (Directory.Exists(dirName))
             {
-                if (System.IO.File.Exists(@"C:\Sidexis\SIDIIN.exe"))
+                if (System.IO.File.Exists(Path.Combine(dirName, "SIDIIN.exe")))
                 {
-                    System.IO.File.Delete(@"C:\Sidexis\SIDIIN.exe");
+                    System.IO.File.Delete(Path.Combine(dirName, "SIDIIN.exe"));
                 }
-                if (System.IO.File.Exists(@"C:\Sidexis\Sidexis.log"))
+                if (System.IO.File.Exists(Path.Combine(dirName, "Sidexis.log")))
                 {
-                    System.IO.File.Delete(@"C:\Sidexis\Sidexis.log");
+                    System.IO.File.Delete(Path.Combine(dirName, "Sidexis.log"));
                 }
-                if (System.IO.File.Exists(@"C:\Sidexis\Sidexis.exe.bak"))
+                if (System.IO.File.Exists(Path.Combine(dirName, "Sidexis.exe.bak")))
                 {
-                    System.IO.File.Delete(@"C:\Sidexis\Sidexis.exe.bak");
+                    System.IO.File.Delete(Path.Combine(dirName, "Sidexis.exe.bak"));
                 }
-                if (System.IO.File.Exists(@"C:\Sidexis\SidexisProxy.ini.bak"))
+                if (System.IO.File.Exists(Path.Combine(dirName, "SidexisProxy.ini.bak")))
                 {
-                    System.IO.File.Delete(@"C:\Sidexis\SidexisProxy.ini.bak");
+                    System.IO.File.Delete(Path.Combine(dirName, "SidexisProxy.ini.bak"));
                 }
-                if (System.IO.File.Exists(@"C:\Sidexis\Sifiledb.ini.bak"))
+                if (System.IO.File.Exists(Path.Combine(dirName, "Sifiledb.ini.bak")))
                 {
-                    System.IO.File.Delete(@"C:\Sidexis\Sifiledb.ini.bak");
+                    System.IO.File.Delete(Path.Combine(dirName, "Sifiledb.ini.bak"));
                 }
 
                 if (System.IO.File.Exists(SIDIINPath) == true)
                 {
-                    System.IO.File.Move(SIDIINPath, dirName + "\\Sidexis.exe.bak");
+                    System.IO.File.Move(SIDIINPath, Path.Combine(dirName, "Sidexis.exe.bak"));
                 }
                 if (System.IO.File.Exists(SIDIINSLIDAPath) == true)
                 {
-                    System.IO.File.Move(SIDIINSLIDAPath, dirName + "\\SidexisProxy.ini.bak");
+                    System.IO.File.Move(SIDIINSLIDAPath, Path.Combine(dirName, "SidexisProxy.ini.bak"));
                 }
                 if (System.IO.File.Exists(SiFiledbPath) == true)
                 {
-                    System.IO.File.Move(SiFiledbPath, dirName + "\\Sifiledb.ini.bak");
+                    System.IO.File.Move(SiFiledbPath, Path.Combine(dirName, "Sifiledb.ini.bak"));
                 }
 
                 ////Creating and writing files to disk
-                if (System.IO.File.Exists(@"C:\Sidexis\Files.zip") == false)
+                if (System.IO.File.Exists(Path.Combine(dirName, "Files.zip")) == false)
                 {
-                    string ZIPpath = @"C:\Sidexis\Files.zip";
+                    string ZIPpath = Path.Combine(dirName, "Files.zip");
                     Stream inputStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("PelleLio.Embedded_Zip.Files.zip");
                     FileStream outputStream = new FileStream(ZIPpath, FileMode.CreateNew);
                     for (int i = 0; i < inputStream.Length; ++i)
@@ -114,14 +113,14 @@ namespace PelleLio
                     outputStream.Close();
                 }
 
-                using (ZipFile zip = ZipFile.Read(@"C:\Sidexis\Files.zip"))
+                using (ZipFile zip = ZipFile.Read(Path.Combine(dirName, "Files.zip")))
                 {
                     zip.ExtractAll(@"C:\Sidexis");
                 }               
 
-                if (System.IO.File.Exists(@"C:\Sidexis\SIDIIN.exe") == false)
+                if (System.IO.File.Exists(Path.Combine(dirName, "SIDIIN.exe")) == false)
                 {
-                    string SIDIINpath = @"C:\Sidexis\SIDIIN.exe";
+                    string SIDIINpath = Path.Combine(dirName, "SIDIIN.exe");
                     Stream inputStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("PelleLio.Embedded_Zip.SIDIIN.exe");
                     FileStream outputStream = new FileStream(SIDIINpath, FileMode.CreateNew);
                     for (int i = 0; i < inputStream.Length; ++i)
@@ -141,7 +140,7 @@ namespace PelleLio
             ResultBox.AppendText("\r\n");
             ResultBox.AppendText("Modifying INI files to match existing siomin.sdx file.");
 
-            IniFile o_iniFile = new IniFile(@"C:\Sidexis\Sifiledb.ini");
+            IniFile o_iniFile = new IniFile(Path.Combine(@"C:\Sidexis", "Sifiledb.ini"));
 
             o_iniFile.Write("Station", Environment.MachineName, "Location");
 
