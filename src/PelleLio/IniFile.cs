@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 
 namespace PelleLio
 {
-    // Reads and writes keys of an INI file the way kernel32's profile calls do, in managed code.
+    // Reads and writes keys of an INI file the way kernel32's profile calls do, in managed code
+    // and in the ANSI code page.
     public class IniFile
     {
         private string path;
@@ -36,12 +38,12 @@ namespace PelleLio
                 lines.Add("[" + Section + "]");
                 lines.Add(Key + "=" + Value);
             }
-            File.WriteAllLines(path, lines);
+            File.WriteAllLines(path, lines, Encoding.Default);
         }
 
         private List<string> ReadLines()
         {
-            return File.Exists(path) ? new List<string>(File.ReadAllLines(path)) : new List<string>();
+            return File.Exists(path) ? new List<string>(File.ReadAllLines(path, Encoding.Default)) : new List<string>();
         }
 
         // Gives the line of the key in the section, else -1; end is the line after the section's

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -13,7 +14,8 @@ namespace PelleLio.Tests
     public class PelleLioTests : IDisposable
     {
         const string SifiledbPath = @"C:\Program Files\Sirona\SIDEXIS4\XG\SIFILEDB.INI";
-        const string SiominPath = @"\\server\share\Siomin.sdx";
+        // Non-ASCII, as SIDEXIS writes it in the ANSI code page: the README's test command runs in a Latin-1 locale.
+        const string SiominPath = @"\\server\Radiología\Siomin.sdx";
 
         readonly string previousFolder = Environment.CurrentDirectory;
         readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
@@ -58,7 +60,7 @@ namespace PelleLio.Tests
         [Fact]
         public void Load_ShowsTheSiominPathFromSifiledb()
         {
-            File.WriteAllText(SifiledbPath, "[FromStation0]\r\nFile=" + SiominPath + "\r\n");
+            File.WriteAllText(SifiledbPath, "[FromStation0]\r\nFile=" + SiominPath + "\r\n", Encoding.Default);
             Assert.Equal(SiominPath, ShowMain().Controls["CurrentSiominPathTxtBox"].Text);
 
             File.Delete(SifiledbPath);
@@ -78,7 +80,7 @@ namespace PelleLio.Tests
         [Fact]
         public void Run_TwiceUnpacksBacksUpAndWritesSifiledb()
         {
-            File.WriteAllText(SifiledbPath, "[FromStation0]\r\nFile=" + SiominPath + "\r\n");
+            File.WriteAllText(SifiledbPath, "[FromStation0]\r\nFile=" + SiominPath + "\r\n", Encoding.Default);
             Main main = ShowMain();
             Button run = (Button)main.Controls["Run_Btn"];
             run.PerformClick();
