@@ -60,8 +60,8 @@ namespace PelleLio
 
             ////Determining existing/modified files so they don't get overwritten
             string dirName = @"C:\Sidexis";
-            string SIDIINPath = Path.Combine(dirName, "Sidexis.exe");
-            string SIDIINSLIDAPath = Path.Combine(dirName, "SidexisProxy.ini");
+            string SidexisExePath = Path.Combine(dirName, "Sidexis.exe");
+            string SidexisProxyIniPath = Path.Combine(dirName, "SidexisProxy.ini");
             string SiFiledbPath = Path.Combine(dirName, "Sifiledb.ini");
 
             if (Directory.Exists(dirName))
@@ -87,13 +87,13 @@ namespace PelleLio
                     System.IO.File.Delete(Path.Combine(dirName, "Sifiledb.ini.bak"));
                 }
 
-                if (System.IO.File.Exists(SIDIINPath) == true)
+                if (System.IO.File.Exists(SidexisExePath) == true)
                 {
-                    System.IO.File.Move(SIDIINPath, Path.Combine(dirName, "Sidexis.exe.bak"));
+                    System.IO.File.Move(SidexisExePath, Path.Combine(dirName, "Sidexis.exe.bak"));
                 }
-                if (System.IO.File.Exists(SIDIINSLIDAPath) == true)
+                if (System.IO.File.Exists(SidexisProxyIniPath) == true)
                 {
-                    System.IO.File.Move(SIDIINSLIDAPath, Path.Combine(dirName, "SidexisProxy.ini.bak"));
+                    System.IO.File.Move(SidexisProxyIniPath, Path.Combine(dirName, "SidexisProxy.ini.bak"));
                 }
                 if (System.IO.File.Exists(SiFiledbPath) == true)
                 {
