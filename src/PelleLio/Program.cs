@@ -13,9 +13,7 @@ namespace PelleLio
         static void Main()
         {
             // Load the embedded Ionic.Zip dll
-            string resource1 = "PelleLio.Embedded_DLL.Ionic.Zip.dll";
-
-            EmbeddedAssembly.Load(resource1, "Ionic.Zip.dll");
+            EmbeddedAssembly.Load("PelleLio.Embedded_DLL.Ionic.Zip.dll", "Ionic.Zip.dll");
 
             // Hooking Assembly Resolve event
             AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(CurrentDomain_AssemblyResolve);
