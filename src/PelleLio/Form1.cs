@@ -115,7 +115,7 @@ namespace PelleLio
 
                 using (ZipFile zip = ZipFile.Read(Path.Combine(dirName, "Files.zip")))
                 {
-                    zip.ExtractAll(@"C:\Sidexis");
+                    zip.ExtractAll(dirName);
                 }               
 
                 if (System.IO.File.Exists(Path.Combine(dirName, "SIDIIN.exe")) == false)
